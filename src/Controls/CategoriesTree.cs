@@ -5,10 +5,6 @@ using DevExpress.XtraTreeList.Nodes;
 using DevExpress.XtraBars;
 
 namespace HomeFinance.Controls {
-    public enum ECategoryTreeItemType {
-        Group, Category
-    }
-
     public class CategoryTreeItem {
 
         public ECategoryTreeItemType Type { get; set; }

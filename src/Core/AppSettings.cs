@@ -23,6 +23,8 @@ namespace HomeFinance.Core
                 {
                     var path = Path.Combine( Environment.GetFolderPath( Environment.SpecialFolder.ApplicationData ), 
                                                                                       Application.ProductName );
+                    // Save fails where the folder is missing, as on a fresh machine.
+                    Directory.CreateDirectory( path );
 
                     var map = new ExeConfigurationFileMap
                                   {

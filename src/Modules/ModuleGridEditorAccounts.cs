@@ -5,7 +5,6 @@ using System.Windows.Forms;
 using DevExpress.XtraBars;
 using HomeFinance.Controls;
 using HomeFinance.Entities;
-using HomeFinance.Filters;
 using HomeFinance.Forms;
 using Db4objects.Db4o.Query;
 using HomeFinance.Core;

@@ -4,7 +4,6 @@ using DevExpress.XtraEditors;
 using DevExpress.XtraBars;
 using DevExpress.XtraGrid.Columns;
 using DevExpress.XtraGrid.Views.Grid;
-using DevExpress.XtraPrinting;
 
 using HomeFinance.Core;
 using HomeFinance.Entities;
@@ -174,7 +173,8 @@ namespace HomeFinance.Modules
 			DateTime? date = (DateTime?)barEditItemDateBegin.EditValue;
 			if (!date.HasValue)
 				date = DateTime.Now;
-			barEditItemDateEnd.EditValue = date.Value;
+			barEditItemDateBegin.EditValue = CommonHelper.GetDayBegin(date.Value);
+			barEditItemDateEnd.EditValue = CommonHelper.GetDayEnd(date.Value);
 			_lockDateEvents = false;
 			BindDataEx((DateTime?)barEditItemDateBegin.EditValue, (DateTime?)barEditItemDateEnd.EditValue);
 			UncheckButtons(barButtonItemDay);

@@ -1,6 +1,9 @@
 using System;
+using System.Reflection;
 using System.Windows.Forms;
 using DevExpress.Utils;
+using DevExpress.XtraGrid.Columns;
+using DevExpress.XtraGrid.Views.Grid;
 using HomeFinance.Entities;
 using HomeFinance.Forms;
 
@@ -63,6 +66,39 @@ namespace HomeFinance.Controls.Grids
 		public string FormatString
 		{
 			get { return _formatString; }
+		}
+
+		/// <summary>
+		/// The column's caption; the row template lets a subclass follow the row's kind.
+		/// </summary>
+		public virtual string GetCaption(object template)
+		{
+			return _columnName;
+		}
+
+		/// <summary>
+		/// Builds the view's columns from the properties of rowType that carry this attribute.
+		/// </summary>
+		public static void CreateColumns(GridView gridView, Type rowType, object template)
+		{
+			gridView.Columns.Clear();
+			foreach (PropertyInfo property in rowType.GetProperties())
+			{
+				foreach (GridColumnAttribute attribute in property.GetCustomAttributes(typeof(GridColumnAttribute), true))
+				{
+					var column = new GridColumn
+						{
+							Caption = attribute.GetCaption(template),
+							FieldName = property.Name,
+							Name = property.Name,
+							VisibleIndex = attribute.VisibleIndex,
+							Width = attribute.Width
+						};
+					column.DisplayFormat.FormatType = attribute.FormatType;
+					column.DisplayFormat.FormatString = attribute.FormatString;
+					gridView.Columns.Add(column);
+				}
+			}
 		}
 	}
 }
