@@ -69,7 +69,8 @@ namespace DevExpress.XtraBars
 			_strips.Clear();
 			foreach (Bar bar in Bars)
 			{
-				var strip = new ToolStrip { GripStyle = ToolStripGripStyle.Hidden, Text = bar.Text, Font = Form.Font };
+				// Flow: the items wrap to a new row instead of hiding in an overflow.
+				var strip = new ToolStrip { GripStyle = ToolStripGripStyle.Hidden, Text = bar.Text, Font = Form.Font, LayoutStyle = ToolStripLayoutStyle.Flow };
 				switch (bar.DockStyle)
 				{
 					case BarDockStyle.Bottom: strip.Dock = DockStyle.Bottom; break;
@@ -324,7 +325,7 @@ namespace DevExpress.XtraBars
 			editor.EditValueChanged += delegate { _editValue = editor.EditValue; };
 			editor.Disposed += delegate { _editors.Remove(editor); };
 			_editors.Add(editor);
-			return new ToolStripControlHost(editor) { AutoSize = false, Size = new Size(link.Width > 0 ? link.Width : Width, 21) };
+			return new ToolStripControlHost(editor) { AutoSize = false, Size = new Size(Math.Max(link.Width > 0 ? link.Width : Width, 110), 21) };
 		}
 
 		protected override void UpdateView(ToolStripItem view)
