@@ -20,6 +20,8 @@ namespace DevExpress.XtraEditors
 
 		protected BaseEdit(RepositoryItem properties, Control editor)
 		{
+			// The focus goes to the control inside.
+			SetStyle(ControlStyles.Selectable, false);
 			Properties = properties;
 			Editor = editor;
 			editor.Dock = DockStyle.Fill;
