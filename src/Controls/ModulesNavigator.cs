@@ -22,10 +22,9 @@ namespace HomeFinance.Controls
 			listBoxModules.Items.Add(module);
 		}
 
-		public ModuleData FocusedModule
+		private ModuleData FocusedModule
 		{
 			get { return listBoxModules.SelectedItem as ModuleData; }
-			set { listBoxModules.SelectedItem = value; }
 		}
 
 		private void InitializeComponent()

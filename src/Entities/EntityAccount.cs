@@ -1,4 +1,5 @@
 using System;
+using System.Linq;
 using DevExpress.Utils;
 using HomeFinance.Controls.Grids;
 using HomeFinance.Core;
@@ -71,8 +72,9 @@ namespace HomeFinance.Entities
         }
 
         /// <summary>
-        /// Removes money movements, credit movements and transfers that reference this account
-        /// before the account itself, and commits once at the end so all deletions land together.
+        /// Removes money movements, credit movements, loan payments and transfers that reference
+        /// this account before the account itself, and commits once at the end so all deletions
+        /// land together.
         /// </summary>
         public void CommitDelete()
         {
@@ -91,6 +93,16 @@ namespace HomeFinance.Entities
             var creditings =
                 Database.Query<EntityCreditMovement>(
                     credit => credit.Account != null && credit.Account.ID == ID );
+
+            // A payment goes with its account, and with its loan, as when the loan is deleted.
+            var payments =
+                Database.Query<EntityCreditPayment>(
+                    payment => payment.Account.ID == ID || creditings.Any( credit => credit.ID == payment.CreditID ) );
+
+            foreach ( var payment in payments )
+            {
+                Database.Delete( payment );
+            }
 
             foreach ( var crediting in creditings )
             {

@@ -189,8 +189,6 @@ namespace DevExpress.XtraGrid.Columns
 		/// <summary>The property of the row object shown in this column.</summary>
 		public string FieldName { get; set; }
 
-		public string Name { get; set; }
-
 		/// <summary>The place among the columns; below 0 hides the column.</summary>
 		public int VisibleIndex { get; set; }
 

@@ -22,11 +22,8 @@ namespace DevExpress.XtraEditors.Controls
 
 		public EditorButton(ButtonPredefines kind)
 		{
-			Kind = kind;
 			Enabled = true;
 		}
-
-		public ButtonPredefines Kind { get; private set; }
 
 		/// <summary>A disabled button raises no ButtonClick.</summary>
 		public bool Enabled { get; set; }

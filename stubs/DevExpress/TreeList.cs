@@ -209,10 +209,6 @@ namespace DevExpress.XtraTreeList.Nodes
 			_views = views;
 		}
 
-		public int Count { get { return _nodes.Count; } }
-
-		public TreeListNode this[int index] { get { return _nodes[index]; } }
-
 		internal void Add(TreeListNode node)
 		{
 			_nodes.Add(node);

@@ -33,6 +33,7 @@ namespace HomeFinance.Tests
 		/// </summary>
 		public static FormMain Start()
 		{
+			Answers.Clear();
 			Folder = Path.Combine(Path.GetTempPath(), "hf-tests", Guid.NewGuid().ToString("N"));
 			Directory.CreateDirectory(Folder);
 			Environment.SetEnvironmentVariable("XDG_CONFIG_HOME", Path.Combine(Path.GetTempPath(), "hf-tests", "config"));

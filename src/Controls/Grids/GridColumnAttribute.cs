@@ -90,7 +90,6 @@ namespace HomeFinance.Controls.Grids
 						{
 							Caption = attribute.GetCaption(template),
 							FieldName = property.Name,
-							Name = property.Name,
 							VisibleIndex = attribute.VisibleIndex,
 							Width = attribute.Width
 						};
