@@ -111,13 +111,13 @@ namespace HomeFinance.Forms
         {
             if(categoriesTree.FocusedItem == null)
             {
-                // OK with nothing focused still closes with OK, so callers must expect a null
-                // category.
+                // OK with nothing or a group focused still closes with OK, so callers must expect a
+                // null category.
                 SelectedCategory = null;
             }
             else
             {
-                SelectedCategory = (EntityCategory)categoriesTree.FocusedItem.Data;
+                SelectedCategory = categoriesTree.FocusedItem.Data as EntityCategory;
             }
 
             // Set here because the OK button has no DialogResult of its own, unlike Cancel.

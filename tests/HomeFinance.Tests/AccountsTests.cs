@@ -6,22 +6,8 @@ using NUnit.Framework;
 
 namespace HomeFinance.Tests
 {
-	public class AccountsTests
+	public class AccountsTests : UiTest
 	{
-		private FormMain _main;
-
-		[SetUp]
-		public void SetUp()
-		{
-			_main = Ui.Start();
-		}
-
-		[TearDown]
-		public void TearDown()
-		{
-			Ui.Stop(_main);
-		}
-
 		internal static void AddNamed(Control module, string name)
 		{
 			Ui.Answer(form =>

@@ -11,25 +11,16 @@ using static HomeFinance.Tests.TransferHistoryTests;
 
 namespace HomeFinance.Tests
 {
-	public class LoansTests
+	public class LoansTests : UiTest
 	{
-		private FormMain _main;
-
 		[SetUp]
-		public void SetUp()
+		public void StoreAccountsAndPeople()
 		{
-			_main = Ui.Start();
 			Account("Наличные", 3000);
 			Account("Карта", 200);
 			Person("Иван", EUserType.User);
 			Person("Банк", EUserType.Creditor);
 			Person("Петр", EUserType.Debitor);
-		}
-
-		[TearDown]
-		public void TearDown()
-		{
-			Ui.Stop(_main);
 		}
 
 		/// <summary>

@@ -7,23 +7,9 @@ using NUnit.Framework;
 
 namespace HomeFinance.Tests
 {
-	public class PeopleTests
+	public class PeopleTests : UiTest
 	{
 		private static readonly string[] Modules = { "Пользователи", "Кредиторы", "Должники" };
-
-		private FormMain _main;
-
-		[SetUp]
-		public void SetUp()
-		{
-			_main = Ui.Start();
-		}
-
-		[TearDown]
-		public void TearDown()
-		{
-			Ui.Stop(_main);
-		}
 
 		private string[] Names(string moduleName)
 		{

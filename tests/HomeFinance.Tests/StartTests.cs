@@ -13,22 +13,8 @@ using NUnit.Framework;
 
 namespace HomeFinance.Tests
 {
-	public class StartTests
+	public class StartTests : UiTest
 	{
-		private FormMain _main;
-
-		[SetUp]
-		public void SetUp()
-		{
-			_main = Ui.Start();
-		}
-
-		[TearDown]
-		public void TearDown()
-		{
-			Ui.Stop(_main);
-		}
-
 		[Test]
 		public void EveryModuleIsListedShownAndItsDataKeptAfterRestart()
 		{

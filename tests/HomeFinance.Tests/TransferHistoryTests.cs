@@ -9,22 +9,8 @@ using NUnit.Framework;
 
 namespace HomeFinance.Tests
 {
-	public class TransferHistoryTests
+	public class TransferHistoryTests : UiTest
 	{
-		private FormMain _main;
-
-		[SetUp]
-		public void SetUp()
-		{
-			_main = Ui.Start();
-		}
-
-		[TearDown]
-		public void TearDown()
-		{
-			Ui.Stop(_main);
-		}
-
 		internal static T Save<T>(T entity)
 		{
 			Database.Store(entity);

@@ -13,6 +13,26 @@ using NUnit.Framework;
 namespace HomeFinance.Tests
 {
 	/// <summary>
+	/// A test of the program as it runs: the main window on a new database.
+	/// </summary>
+	public abstract class UiTest
+	{
+		internal FormMain _main;
+
+		[SetUp]
+		public void StartProgram()
+		{
+			_main = Ui.Start();
+		}
+
+		[TearDown]
+		public void StopProgram()
+		{
+			Ui.Stop(_main);
+		}
+	}
+
+	/// <summary>
 	/// Drives the program as a user would: the main window, its modules' toolbars and grids, and
 	/// the modal dialogs they open, answered in order by the actions given to Answer.
 	/// </summary>
@@ -221,6 +241,11 @@ namespace HomeFinance.Tests
 			}
 			Seen.Add(dialog);
 			Action<Form> answer = Answers.Dequeue();
+			// Under Mono a timer does not tick inside its own Tick, so while this answer runs a new
+			// timer answers the dialogs that it opens.
+			Timer busy = _timer;
+			_timer = null;
+			EnsureTimer();
 			try
 			{
 				answer(dialog);
@@ -229,6 +254,11 @@ namespace HomeFinance.Tests
 			{
 				Errors.Add(dialog.Text + ": " + ex.Message);
 				dialog.Close();
+			}
+			finally
+			{
+				_timer.Dispose();
+				_timer = busy;
 			}
 		}
 
