@@ -39,12 +39,6 @@ namespace HomeFinance.Tests
 			typeof(TreeView).GetMethod("OnMouseDoubleClick", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(tree, new object[] { e });
 		}
 
-		private static void Pick(Form form, string combo, string text)
-		{
-			var edit = Ui.Find<ComboBoxEdit>(form, combo);
-			edit.SelectedItem = edit.Properties.Items.Cast<object>().Single(i => i.ToString() == text);
-		}
-
 		/// <summary>
 		/// Fills the entry dialog that the bar button opens. The category is picked in the dialog of
 		/// the "..." button, by focus and OK or by a double-click; for null that dialog is cancelled.
@@ -71,8 +65,8 @@ namespace HomeFinance.Tests
 						});
 					Ui.Click(Ui.Button(form, "..."));
 					Ui.Find<CalcEdit>(form, "calcEditAmount").Value = amount;
-					Pick(form, "comboBoxEditAccounts", account);
-					Pick(form, "comboBoxEditUsers", "Иван");
+					TransferHistoryTests.Pick(form, "comboBoxEditAccounts", account);
+					TransferHistoryTests.Pick(form, "comboBoxEditUsers", "Иван");
 					Ui.Find<MemoEdit>(form, "memoEditComment").Text = comment;
 					if (date != null)
 						Ui.Find<DateEdit>(form, "dateEditDate").EditValue = date.Value;
