@@ -1,5 +1,4 @@
 using System;
-using System.ComponentModel;
 using System.Drawing;
 using System.Windows.Forms;
 using DevExpress.XtraEditors;
@@ -14,7 +13,6 @@ namespace HomeFinance.Forms
 	/// </summary>
 	internal class FormAccountTransfer : XtraForm
 	{
-		private IContainer components;
 		private DateEdit dateEditDate;
 		private ComboBoxEdit comboBoxEditSource;
 		private ComboBoxEdit comboBoxEditDestination;
@@ -93,15 +91,6 @@ namespace HomeFinance.Forms
 				return;
 			DialogResult = DialogResult.OK;
 			Close();
-		}
-
-		protected override void Dispose(bool disposing)
-		{
-			if (disposing && components != null)
-			{
-				components.Dispose();
-			}
-			base.Dispose(disposing);
 		}
 
 		private void InitializeComponent()

@@ -10,7 +10,6 @@ namespace HomeFinance.Modules
 	/// </summary>
 	internal class ModuleGridEditorCreditMovements : ModuleGridEditorCreditMovementsBase
 	{
-		private System.ComponentModel.IContainer components;
 		private ModuleGridEditorCreditPayments moduleGridEditorCreditPayments;
 		private Splitter splitter;
 
@@ -38,15 +37,6 @@ namespace HomeFinance.Modules
 		{
 			// The loan's paid and left amounts and its status follow its payments.
 			RefreshAction();
-		}
-
-		protected override void Dispose(bool disposing)
-		{
-			if (disposing && (components != null))
-			{
-				components.Dispose();
-			}
-			base.Dispose(disposing);
 		}
 
 		#region Component Designer generated code

@@ -15,7 +15,6 @@ namespace HomeFinance.Controls.EntityEditor
 	{
 		private EntityCreditMovement _credit;
 
-		private System.ComponentModel.IContainer components;
 		private DevExpress.XtraEditors.DateEdit dateEditDateBegin;
 		private DevExpress.XtraEditors.CalcEdit calcEditAmount;
 		private DevExpress.XtraEditors.DateEdit dateEditDateEnd;
@@ -151,15 +150,6 @@ namespace HomeFinance.Controls.EntityEditor
 		}
 
 		#region Component Designer generated code
-
-		protected override void Dispose(bool disposing)
-		{
-			if (disposing && (components != null))
-			{
-				components.Dispose();
-			}
-			base.Dispose(disposing);
-		}
 
 		private void InitializeComponent()
 		{

@@ -14,7 +14,6 @@ namespace HomeFinance.Controls.EntityEditor
 	{
 		private EntityCreditPayment _payment;
 
-		private System.ComponentModel.IContainer components;
 		private DevExpress.XtraEditors.DateEdit dateEditDate;
 		private DevExpress.XtraEditors.CalcEdit calcEditAmount;
 		private DevExpress.XtraEditors.ComboBoxEdit comboBoxEditAccounts;
@@ -124,15 +123,6 @@ namespace HomeFinance.Controls.EntityEditor
 		}
 
 		#region Component Designer generated code
-
-		protected override void Dispose(bool disposing)
-		{
-			if (disposing && (components != null))
-			{
-				components.Dispose();
-			}
-			base.Dispose(disposing);
-		}
 
 		private void InitializeComponent()
 		{
