@@ -12,13 +12,13 @@ using DevExpress.XtraEditors.Repository;
 
 namespace DevExpress.XtraBars
 {
-	public enum BarDockStyle { None, Left, Top, Right, Bottom }
+	public enum BarDockStyle { Top, Bottom }
 
 	public enum BarItemVisibility { Always, Never }
 
-	public enum BarItemLinkAlignment { Default, Left, Right }
+	public enum BarItemLinkAlignment { Default, Right }
 
-	public enum BarItemPaintStyle { Standard, Caption, CaptionGlyph }
+	public enum BarItemPaintStyle { CaptionGlyph }
 
 	public enum BarButtonStyle { Default, Check }
 
@@ -28,12 +28,6 @@ namespace DevExpress.XtraBars
 
 	public class ItemClickEventArgs : EventArgs
 	{
-		public ItemClickEventArgs(BarItem item)
-		{
-			Item = item;
-		}
-
-		public BarItem Item { get; private set; }
 	}
 
 	/// <summary>
@@ -71,13 +65,7 @@ namespace DevExpress.XtraBars
 			{
 				// Flow: the items wrap to a new row instead of hiding in an overflow.
 				var strip = new ToolStrip { GripStyle = ToolStripGripStyle.Hidden, Text = bar.Text, Font = Form.Font, LayoutStyle = ToolStripLayoutStyle.Flow };
-				switch (bar.DockStyle)
-				{
-					case BarDockStyle.Bottom: strip.Dock = DockStyle.Bottom; break;
-					case BarDockStyle.Left: strip.Dock = DockStyle.Left; break;
-					case BarDockStyle.Right: strip.Dock = DockStyle.Right; break;
-					default: strip.Dock = DockStyle.Top; break;
-				}
+				strip.Dock = bar.DockStyle == BarDockStyle.Bottom ? DockStyle.Bottom : DockStyle.Top;
 				BarItem.AddLinks(strip.Items, bar.LinksPersistInfo, false);
 				_strips.Add(strip);
 				Form.Controls.Add(strip);
@@ -223,7 +211,7 @@ namespace DevExpress.XtraBars
 		protected virtual void OnClick()
 		{
 			if (Enabled && ItemClick != null)
-				ItemClick(this, new ItemClickEventArgs(this));
+				ItemClick(this, new ItemClickEventArgs());
 		}
 
 		protected void UpdateViews()
@@ -299,7 +287,7 @@ namespace DevExpress.XtraBars
 		}
 	}
 
-	/// <summary>Hosts the editor of its repository item (Edit); EditValue is the editor's value.</summary>
+	/// <summary>Hosts a date editor with the settings of Edit, the only kind put on a bar; EditValue is its value.</summary>
 	public class BarEditItem : BarItem
 	{
 		private object _editValue;
@@ -320,7 +308,7 @@ namespace DevExpress.XtraBars
 
 		protected override ToolStripItem CreateToolStripItem(LinkPersistInfo link, bool inMenu)
 		{
-			BaseEdit editor = Edit.CreateEditor();
+			BaseEdit editor = new DateEdit(Edit);
 			editor.EditValue = _editValue;
 			editor.EditValueChanged += delegate { _editValue = editor.EditValue; };
 			editor.Disposed += delegate { _editors.Remove(editor); };

@@ -11,12 +11,18 @@ using DevExpress.XtraEditors.Repository;
 namespace DevExpress.XtraEditors
 {
 	/// <summary>
-	/// An editor: a Windows Forms control filling it, the settings in Properties, and ErrorText shown
-	/// as red text beside it while it is not empty.
+	/// An editor: a Windows Forms control filling it, the settings in Properties, and while ErrorText is
+	/// not empty a red mark at its right end, which shows the text on hover.
 	/// </summary>
 	public abstract class BaseEdit : Control
 	{
-		private readonly Label _errorLabel = new Label { AutoSize = true, ForeColor = Color.Red, Visible = false };
+		private readonly Label _errorMark = new Label
+			{
+				Text = "!", Dock = DockStyle.Right, Width = 12, ForeColor = Color.Red, Visible = false,
+				Font = new Font(Control.DefaultFont, FontStyle.Bold), TextAlign = ContentAlignment.MiddleCenter
+			};
+		private readonly ToolTip _errorTip = new ToolTip { ShowAlways = true };
+		private string _errorText = string.Empty;
 
 		protected BaseEdit(RepositoryItem properties, Control editor)
 		{
@@ -26,6 +32,8 @@ namespace DevExpress.XtraEditors
 			Editor = editor;
 			editor.Dock = DockStyle.Fill;
 			Controls.Add(editor);
+			// Docked after the editor, so the editor's own buttons stay at the right of the mark.
+			Controls.Add(_errorMark);
 			properties.Changed += delegate { OnPropertiesChanged(); };
 		}
 
@@ -39,20 +47,12 @@ namespace DevExpress.XtraEditors
 
 		public string ErrorText
 		{
-			get { return _errorLabel.Text; }
+			get { return _errorText; }
 			set
 			{
-				_errorLabel.Text = value ?? string.Empty;
-				_errorLabel.Visible = _errorLabel.Text.Length > 0 && Parent != null;
-				if (!_errorLabel.Visible)
-					return;
-				if (_errorLabel.Parent != Parent)
-					Parent.Controls.Add(_errorLabel);
-				Size size = _errorLabel.PreferredSize;
-				// Beside the editor where the parent has room, else over its right end.
-				int x = Math.Min(Right + 4, Parent.ClientSize.Width - size.Width);
-				_errorLabel.Location = new Point(Math.Max(0, x), Top + (Height - size.Height) / 2);
-				_errorLabel.BringToFront();
+				_errorText = value ?? string.Empty;
+				_errorMark.Visible = _errorText.Length > 0;
+				_errorTip.SetToolTip(_errorMark, _errorText);
 			}
 		}
 
@@ -70,9 +70,7 @@ namespace DevExpress.XtraEditors
 
 	public class TextEdit : BaseEdit
 	{
-		public TextEdit() : this(new RepositoryItemTextEdit()) { }
-
-		internal TextEdit(RepositoryItem properties) : base(properties, new TextBox())
+		public TextEdit() : base(new RepositoryItemTextEdit(), new TextBox())
 		{
 			Editor.TextChanged += delegate { OnEditorTextChanged(); };
 		}
@@ -186,7 +184,7 @@ namespace DevExpress.XtraEditors
 		{
 			EditorButton button = Properties.Buttons.Count > 0 ? Properties.Buttons[0] : new EditorButton();
 			if (button.Enabled && ButtonClick != null)
-				ButtonClick(this, new ButtonPressedEventArgs(button));
+				ButtonClick(this, new ButtonPressedEventArgs());
 		}
 	}
 
@@ -239,7 +237,6 @@ namespace DevExpress.XtraEditors
 		public DateTime DateTime
 		{
 			get { return (DateTime?)EditValue ?? DateTime.MinValue; }
-			set { EditValue = value; }
 		}
 
 		protected override void OnPropertiesChanged()

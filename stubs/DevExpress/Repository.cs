@@ -10,20 +10,20 @@ using DevExpress.XtraEditors.Controls;
 
 namespace DevExpress.XtraEditors.Controls
 {
-	public enum ButtonPredefines { Ellipsis, Combo }
+	public enum ButtonPredefines { Combo }
 
 	public enum TextEditStyles { Standard, DisableTextEditor, HideTextEditor }
 
-	public enum BorderStyles { Default, NoBorder }
+	public enum BorderStyles { NoBorder }
 
 	public class EditorButton
 	{
-		public EditorButton() : this(ButtonPredefines.Ellipsis) { }
-
-		public EditorButton(ButtonPredefines kind)
+		public EditorButton()
 		{
 			Enabled = true;
 		}
+
+		public EditorButton(ButtonPredefines kind) : this() { }
 
 		/// <summary>A disabled button raises no ButtonClick.</summary>
 		public bool Enabled { get; set; }
@@ -37,12 +37,6 @@ namespace DevExpress.XtraEditors.Controls
 
 	public class ButtonPressedEventArgs : EventArgs
 	{
-		public ButtonPressedEventArgs(EditorButton button)
-		{
-			Button = button;
-		}
-
-		public EditorButton Button { get; private set; }
 	}
 
 	public class RadioGroupItem
@@ -70,8 +64,6 @@ namespace DevExpress.XtraEditors.Controls
 		}
 
 		protected override void InsertItem(int index, object item) { base.InsertItem(index, item); OnChanged(); }
-		protected override void RemoveItem(int index) { base.RemoveItem(index); OnChanged(); }
-		protected override void SetItem(int index, object item) { base.SetItem(index, item); OnChanged(); }
 		protected override void ClearItems() { base.ClearItems(); OnChanged(); }
 
 		private void OnChanged()
@@ -136,11 +128,6 @@ namespace DevExpress.XtraEditors.Repository
 			get { return _vistaTimeProperties ?? (_vistaTimeProperties = new RepositoryItem()); }
 		}
 
-		internal virtual BaseEdit CreateEditor()
-		{
-			return new TextEdit(this);
-		}
-
 		internal void RaiseEditValueChanged(BaseEdit editor)
 		{
 			if (EditValueChanged != null)
@@ -163,9 +150,5 @@ namespace DevExpress.XtraEditors.Repository
 
 	public class RepositoryItemDateEdit : RepositoryItem
 	{
-		internal override BaseEdit CreateEditor()
-		{
-			return new DateEdit(this);
-		}
 	}
 }

@@ -6,9 +6,9 @@ using System.Drawing;
 
 namespace DevExpress.Utils
 {
-	public enum FormatType { None, Numeric, DateTime, Custom }
+	public enum FormatType { None, Numeric }
 
-	public enum DefaultBoolean { True, False, Default }
+	public enum DefaultBoolean { False, Default }
 
 	/// <summary>How a grid column turns a value into text.</summary>
 	public class FormatInfo
