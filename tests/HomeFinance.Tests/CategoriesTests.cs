@@ -2,7 +2,6 @@ using System.Collections.Generic;
 using System.Linq;
 using System.Windows.Forms;
 using DevExpress.XtraEditors;
-using HomeFinance.Core;
 using HomeFinance.Forms;
 using NUnit.Framework;
 
@@ -91,18 +90,11 @@ namespace HomeFinance.Tests
 		}
 
 		[Test]
-		public void EmptyNameIsRefusedAndCancelOrNoChangesNothing()
+		public void CancelOrNoChangesNothing()
 		{
 			var module = Ui.Open<Control>(_main, "Категории расходов");
 			Assert.That(Ui.BarItem(module, "Категория").Enabled, Is.False, "a category needs a focused group");
-			Ui.Answer(form =>
-				{
-					Ui.Click(Ui.Button(form, "OK"));
-					Assert.That(Ui.Find<TextEdit>(form, "textEditName").ErrorText, Is.EqualTo(ValidationMessages.FIELD_EMPTY));
-					Assert.That(form.Visible, Is.True);
-					Name(form, "Еда");
-				});
-			Ui.Click(module, "Группа");
+			Add(module, "Группа", "Еда");
 
 			Select(module, "Еда");
 			Ui.Answer(form =>

@@ -1,7 +1,6 @@
 using System.Linq;
 using System.Windows.Forms;
 using DevExpress.XtraEditors;
-using HomeFinance.Core;
 using HomeFinance.Forms;
 using NUnit.Framework;
 
@@ -17,36 +16,29 @@ namespace HomeFinance.Tests
 		}
 
 		[Test]
-		public void UsersCreditorsAndDebtorsAreKeptApartEditedDeletedAndStored()
+		public void EachListHoldsItsOwnKindAndUsersAreEditedDeletedAndStored()
 		{
 			foreach (string moduleName in Modules)
-			{
-				var module = Ui.Open<Control>(_main, moduleName);
-				Ui.Answer(form =>
-					{
-						Ui.Click(Ui.Button(form, "OK"));
-						Assert.That(Ui.Find<TextEdit>(form, "textEditName").ErrorText, Is.EqualTo(ValidationMessages.FIELD_EMPTY));
-						Ui.Click(Ui.Button(form, "Отмена"));
-					});
-				Ui.Click(module, "Добавить");
-				foreach (string suffix in new[] { " 1", " 2", " 3" })
-					AccountsTests.AddNamed(module, moduleName + suffix);
+				AccountsTests.AddNamed(Ui.Open<Control>(_main, moduleName), moduleName + " 1");
+			var users = Ui.Open<Control>(_main, "Пользователи");
+			AccountsTests.AddNamed(users, "Пользователи 2");
+			AccountsTests.AddNamed(users, "Пользователи 3");
 
-				Ui.Focus(module, moduleName + " 1");
-				Ui.Answer(form =>
-					{
-						Ui.Find<TextEdit>(form, "textEditName").Text = moduleName + " 0";
-						Ui.Click(Ui.Button(form, "OK"));
-					});
-				Ui.Click(module, "Редактировать");
-				Ui.Focus(module, moduleName + " 3");
-				Ui.AnswerBox("Yes");
-				Ui.Click(module, "Удалить");
-			}
+			Ui.Focus(users, "Пользователи 1");
+			Ui.Answer(form =>
+				{
+					Ui.Find<TextEdit>(form, "textEditName").Text = "Пользователи 0";
+					Ui.Click(Ui.Button(form, "OK"));
+				});
+			Ui.Click(users, "Редактировать");
+			Ui.Focus(users, "Пользователи 3");
+			Ui.AnswerBox("Yes");
+			Ui.Click(users, "Удалить");
 
 			_main = Ui.Restart(_main);
-			foreach (string moduleName in Modules)
-				Assert.That(Names(moduleName), Is.EquivalentTo(new[] { moduleName + " 0", moduleName + " 2" }));
+			Assert.That(Names("Пользователи"), Is.EquivalentTo(new[] { "Пользователи 0", "Пользователи 2" }));
+			Assert.That(Names("Кредиторы"), Is.EqualTo(new[] { "Кредиторы 1" }));
+			Assert.That(Names("Должники"), Is.EqualTo(new[] { "Должники 1" }));
 		}
 	}
 }

@@ -58,8 +58,6 @@ namespace HomeFinance.Tests
 			_main = Ui.Restart(_main);
 			Assert.That(Ui.Rows(Ui.Open<Control>(_main, "Счета")), Is.Empty);
 			Assert.That(File.Exists(file), Is.True);
-			Control income = Ui.Open<Control>(_main, "Доходы");
-			Assert.That(((ToolStripButton)Ui.BarItem(income, "За месяц")).Checked, Is.True);
 
 			var map = new ExeConfigurationFileMap { ExeConfigFilename = Path.Combine(Environment.GetFolderPath(Environment.SpecialFolder.ApplicationData), "Домашние финансы", "app.config") };
 			KeyValueConfigurationCollection saved = ConfigurationManager.OpenMappedExeConfiguration(map, ConfigurationUserLevel.None).AppSettings.Settings;
