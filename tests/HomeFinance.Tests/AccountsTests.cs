@@ -8,13 +8,15 @@ namespace HomeFinance.Tests
 {
 	public class AccountsTests : UiTest
 	{
+		internal static void Name(Form form, string name)
+		{
+			Ui.Find<TextEdit>(form, "textEditName").Text = name;
+			Ui.Click(Ui.Button(form, "OK"));
+		}
+
 		internal static void AddNamed(Control module, string name)
 		{
-			Ui.Answer(form =>
-				{
-					Ui.Find<TextEdit>(form, "textEditName").Text = name;
-					Ui.Click(Ui.Button(form, "OK"));
-				});
+			Ui.Answer(form => Name(form, name));
 			Ui.Click(module, "Добавить");
 		}
 
@@ -38,11 +40,7 @@ namespace HomeFinance.Tests
 			Ui.BarItem(module, "Число записей: всего 2, по фильтру 2");
 
 			Ui.Focus(module, "Карта");
-			Ui.Answer(form =>
-				{
-					Ui.Find<TextEdit>(form, "textEditName").Text = "Карта банка";
-					Ui.Click(Ui.Button(form, "OK"));
-				});
+			Ui.Answer(form => Name(form, "Карта банка"));
 			Ui.Click(module, "Редактировать");
 
 			Ui.Answer(form =>

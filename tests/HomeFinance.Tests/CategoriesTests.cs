@@ -32,7 +32,7 @@ namespace HomeFinance.Tests
 		/// <summary>Adds through the "Добавить" drop-down: "Группа", or "Категория" to the focused node's group.</summary>
 		internal static void Add(Control module, string item, string name)
 		{
-			Ui.Answer(form => Name(form, name));
+			Ui.Answer(form => AccountsTests.Name(form, name));
 			Ui.Click(module, item);
 		}
 
@@ -43,19 +43,13 @@ namespace HomeFinance.Tests
 			Add(module, "Категория", category);
 		}
 
-		private static void Name(Form form, string name)
-		{
-			Ui.Find<TextEdit>(form, "textEditName").Text = name;
-			Ui.Click(Ui.Button(form, "OK"));
-		}
-
 		private static void Rename(Control module, string path, string name)
 		{
 			Select(module, path);
 			Ui.Answer(form =>
 				{
 					Assert.That(Ui.Find<TextEdit>(form, "textEditName").Text, Is.EqualTo(path.Split('\\').Last()));
-					Name(form, name);
+					AccountsTests.Name(form, name);
 				});
 			Ui.Click(module, "Редактировать");
 		}

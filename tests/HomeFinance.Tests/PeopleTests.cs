@@ -1,7 +1,5 @@
 using System.Linq;
 using System.Windows.Forms;
-using DevExpress.XtraEditors;
-using HomeFinance.Forms;
 using NUnit.Framework;
 
 namespace HomeFinance.Tests
@@ -25,11 +23,7 @@ namespace HomeFinance.Tests
 			AccountsTests.AddNamed(users, "Пользователи 3");
 
 			Ui.Focus(users, "Пользователи 1");
-			Ui.Answer(form =>
-				{
-					Ui.Find<TextEdit>(form, "textEditName").Text = "Пользователи 0";
-					Ui.Click(Ui.Button(form, "OK"));
-				});
+			Ui.Answer(form => AccountsTests.Name(form, "Пользователи 0"));
 			Ui.Click(users, "Редактировать");
 			Ui.Focus(users, "Пользователи 3");
 			Ui.AnswerBox("Yes");
