@@ -33,11 +33,14 @@ namespace HomeFinance.Core
 		/// <param name="insertFirstEmpty"></param>
 		public static void FillCombobox(ComboBoxEdit comboBox, IEnumerable items, bool insertFirstEmpty)
 		{
-			// The empty entry is inserted after filling, so it becomes the first item while
-			// SelectedIndex still points at index 0.
+			// The empty entry is inserted after filling, so it becomes the first item; the
+			// selection stays on the item it was on, so it is moved to the empty entry.
 			FillCombobox(comboBox, items);
 			if (insertFirstEmpty)
+			{
 				comboBox.Properties.Items.Insert(0, string.Empty);
+				comboBox.SelectedIndex = 0;
+			}
 		}
 
 		/// <summary>

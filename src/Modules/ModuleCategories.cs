@@ -91,30 +91,34 @@ namespace HomeFinance.Modules
 
 		private void grouppedCategoriesTree_AddGroupClicked()
 		{
-			var frm = new FormEntityEditor<EntityEditorGroup>(EntityName, EntityLogo, _type);
-			if (frm.ShowDialog() == DialogResult.OK)
+			using (var frm = new FormEntityEditor<EntityEditorGroup>(EntityName, EntityLogo, _type))
 			{
-				Database.Store(frm.Entity);
-				Database.Commit();
+				if (frm.ShowDialog() == DialogResult.OK)
+				{
+					Database.Store(frm.Entity);
+					Database.Commit();
 
-				BindData();
+					BindData();
+				}
 			}
 		}
 
 		private bool grouppedCategoriesTree_AddCategoryClicked(object param)
 		{
 			var entityGroup = (EntityGroup)param;
-			var frm = new FormEntityEditor<EntityEditorCategory>(EntityName, EntityLogo, entityGroup);
-			if (frm.ShowDialog() == DialogResult.OK)
+			using (var frm = new FormEntityEditor<EntityEditorCategory>(EntityName, EntityLogo, entityGroup))
 			{
-				// The list itself is stored, not the group: under db4o's default update depth,
-				// storing the group alone would not write the changed membership of its list.
-				entityGroup.Categories.Add(frm.Entity);
+				if (frm.ShowDialog() == DialogResult.OK)
+				{
+					// The list itself is stored, not the group: under db4o's default update depth,
+					// storing the group alone would not write the changed membership of its list.
+					entityGroup.Categories.Add(frm.Entity);
 
-				Database.Store(entityGroup.Categories);
-				Database.Commit();
+					Database.Store(entityGroup.Categories);
+					Database.Commit();
 
-				BindData();
+					BindData();
+				}
 			}
 			return true;
 		}
@@ -122,13 +126,15 @@ namespace HomeFinance.Modules
 		private bool grouppedCategoriesTree_EditGroupClicked(object param)
 		{
 			var entityGroup = (EntityGroup)param;
-			var frm = new FormEntityEditor<EntityEditorGroup>(EntityName, EntityLogo, EFormEntityEditorType.Edit, entityGroup, _type);
-			if (frm.ShowDialog() == DialogResult.OK)
+			using (var frm = new FormEntityEditor<EntityEditorGroup>(EntityName, EntityLogo, EFormEntityEditorType.Edit, entityGroup, _type))
 			{
-				Database.Store(frm.Entity);
-				Database.Commit();
+				if (frm.ShowDialog() == DialogResult.OK)
+				{
+					Database.Store(frm.Entity);
+					Database.Commit();
 
-				BindData();
+					BindData();
+				}
 			}
 			return true;
 		}
@@ -139,13 +145,15 @@ namespace HomeFinance.Modules
 			var parentGroup = category.Group;
 
 			// The category's current group is passed as the parent group for the editor.
-			var frm = new FormEntityEditor<EntityEditorCategory>(EntityName, EntityLogo, EFormEntityEditorType.Edit, category, parentGroup);
-			if (frm.ShowDialog() == DialogResult.OK)
+			using (var frm = new FormEntityEditor<EntityEditorCategory>(EntityName, EntityLogo, EFormEntityEditorType.Edit, category, parentGroup))
 			{
-				Database.Store(frm.Entity);
-				Database.Commit();
+				if (frm.ShowDialog() == DialogResult.OK)
+				{
+					Database.Store(frm.Entity);
+					Database.Commit();
 
-				BindData();
+					BindData();
+				}
 			}
 			return true;
 		}

@@ -37,37 +37,41 @@ namespace HomeFinance.Modules
             // Focus alone enables the button, so the type is checked again before casting.
             if (FocusedObject is EntityAccount)
             {
-                FormAccountHistory formHistory = new FormAccountHistory((EntityAccount)FocusedObject);
-                formHistory.ShowDialog();
+                using (FormAccountHistory formHistory = new FormAccountHistory((EntityAccount)FocusedObject))
+                {
+                    formHistory.ShowDialog();
+                }
             }
         }
 
         private void barButtonItemTransfer_ItemClick(object sender, DevExpress.XtraBars.ItemClickEventArgs e)
         {
-            FormAccountTransfer formTransfer = new FormAccountTransfer();
-            // Cancelling the dialog leaves both balances and the database untouched.
-            if (DialogResult.OK == formTransfer.ShowDialog())
+            using (FormAccountTransfer formTransfer = new FormAccountTransfer())
             {
-                // Balances change in memory before anything is stored. Example: moving 300 from
-                // 1000 to 200 leaves 700 and 500.
-                formTransfer.SourceAccount.Balance -= formTransfer.Amount;
-                formTransfer.DestinationAccount.Balance += formTransfer.Amount;
-                Core.Database.Store(formTransfer.SourceAccount);
-                Core.Database.Store(formTransfer.DestinationAccount);
-                EntityAccountTransfer entityAccountTransfer = new EntityAccountTransfer
+                // Cancelling the dialog leaves both balances and the database untouched.
+                if (DialogResult.OK == formTransfer.ShowDialog())
                 {
-                    Date = formTransfer.Date,
-                    SourceAccount = formTransfer.SourceAccount,
-                    DestinationAccount = formTransfer.DestinationAccount,
-                    Amount = formTransfer.Amount,
-                    Comment = formTransfer.Comment,
-                };
-                // The transfer record is stored after both accounts. The single Commit below then
-                // covers all three writes.
-                Core.Database.Store(entityAccountTransfer);
-                Core.Database.Commit();
-                // Reload the grid so it shows the new balances.
-                RefreshAction();
+                    // Balances change in memory before anything is stored. Example: moving 300 from
+                    // 1000 to 200 leaves 700 and 500.
+                    formTransfer.SourceAccount.Balance -= formTransfer.Amount;
+                    formTransfer.DestinationAccount.Balance += formTransfer.Amount;
+                    Core.Database.Store(formTransfer.SourceAccount);
+                    Core.Database.Store(formTransfer.DestinationAccount);
+                    EntityAccountTransfer entityAccountTransfer = new EntityAccountTransfer
+                    {
+                        Date = formTransfer.Date,
+                        SourceAccount = formTransfer.SourceAccount,
+                        DestinationAccount = formTransfer.DestinationAccount,
+                        Amount = formTransfer.Amount,
+                        Comment = formTransfer.Comment,
+                    };
+                    // The transfer record is stored after both accounts. The single Commit below then
+                    // covers all three writes.
+                    Core.Database.Store(entityAccountTransfer);
+                    Core.Database.Commit();
+                    // Reload the grid so it shows the new balances.
+                    RefreshAction();
+                }
             }
         }
 

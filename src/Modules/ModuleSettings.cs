@@ -138,11 +138,12 @@ namespace HomeFinance.Modules
 
 		public void BeforeShown(string moduleName, Image moduleLogo)
 		{
-			simpleButtonApply.Enabled = false;
 			// Falls back to "database.db" when no path is saved.
 			buttonEditFilePath.Text = AppSettings.Instance.GetSetting("DatabaseFilePath", "database.db").ToString();
 			// The saved index maps to the radio items 0 to 4: all, year, month, week, day.
 			radioGroupPeriodType.SelectedIndex = Convert.ToInt32(AppSettings.Instance.GetSetting("PeriodType", 0));
+			// Disabled after the index is set, whose change handler enables it.
+			simpleButtonApply.Enabled = false;
 		}
 
 		#endregion
@@ -152,16 +153,17 @@ namespace HomeFinance.Modules
 		private void buttonEditFilePath_ButtonClick(object sender, DevExpress.XtraEditors.Controls.ButtonPressedEventArgs e)
 		{
 			// CheckFileExists is false so a file that does not exist yet can be chosen.
-			var dialog = new OpenFileDialog
+			using (var dialog = new OpenFileDialog
 			{
 				Filter = @"Database file (*.db)|*.db|All files|*.*",
 				CheckFileExists = false
-			};
-
-			if (dialog.ShowDialog() == DialogResult.OK)
+			})
 			{
-				buttonEditFilePath.Text = dialog.FileName;
-				simpleButtonApply.Enabled = true;
+				if (dialog.ShowDialog() == DialogResult.OK)
+				{
+					buttonEditFilePath.Text = dialog.FileName;
+					simpleButtonApply.Enabled = true;
+				}
 			}
 		}
 

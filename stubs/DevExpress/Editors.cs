@@ -246,7 +246,7 @@ namespace DevExpress.XtraEditors
 		}
 	}
 
-	/// <summary>A pick among Properties.Items; an index out of range selects nothing.</summary>
+	/// <summary>A pick among Properties.Items; an index out of range selects nothing, and a change to the items keeps the picked item.</summary>
 	public class ComboBoxEdit : BaseEdit
 	{
 		private bool _filling;
@@ -282,13 +282,13 @@ namespace DevExpress.XtraEditors
 
 		protected override void OnPropertiesChanged()
 		{
-			int index = Combo.SelectedIndex;
+			object selected = Combo.SelectedItem;
 			_filling = true;
 			Combo.Items.Clear();
 			foreach (object item in Properties.Items)
 				Combo.Items.Add(item);
 			_filling = false;
-			SelectedIndex = index;
+			SelectedItem = selected;
 			Combo.Enabled = !Properties.ReadOnly;
 		}
 	}

@@ -86,6 +86,14 @@ namespace HomeFinance.Tests
 			Assert.That(Ui.Columns(income), Is.EqualTo(new[] { "Дата", "Категория дохода", "Сумма", "Зачислено на счет", "От имени", "Комментарий" }));
 			Assert.That(Ui.Rows(income), Is.EqualTo(new[] { new[] { today, "Работа - Зарплата", 1000m.ToString("n2"), "Карта", "Иван", "аванс" } }));
 			Balances(1000, 0);
+			// Viewed read-only, a double-click on the category opens no category dialog.
+			Ui.Answer(form =>
+				{
+					var text = Ui.Find<TextBox>(Ui.Find<ButtonEdit>(form, "buttonEditCategory"));
+					typeof(Control).GetMethod("OnDoubleClick", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(text, new object[] { EventArgs.Empty });
+					Ui.Click(Ui.Button(form, "Отмена"));
+				});
+			Ui.DoubleClickRow(income);
 
 			Control expenses = Open("Расходы");
 			Save(expenses, "Добавить", @"Еда\Хлеб", 300, "Карта", doubleClick: true);

@@ -106,6 +106,8 @@ namespace HomeFinance.Tests
 			var module = Ui.Open<Control>(_main, "Счета");
 			Ui.Answer(form =>
 				{
+					Assert.That(new[] { "comboBoxEditSource", "comboBoxEditDestination" }.Select(c => Ui.Find<ComboBoxEdit>(form, c).EditValue),
+					            Is.EqualTo(new[] { "", "" }));
 					Func<string, string, decimal, string[]> refused = (from, to, amount) =>
 						{
 							Fill(form, from, to, amount);

@@ -171,10 +171,12 @@ namespace HomeFinance.Controls.EntityEditor
 		{
 			// The current category is passed so the dialog can open on it; Cancel leaves it
 			// unchanged.
-			FormCategorySelect dlg = new FormCategorySelect((EMoneyDirection)Parameters[0], this.buttonEditCategory.EditValue as EntityCategory);
-			if (dlg.ShowDialog() == DialogResult.OK)
+			using (FormCategorySelect dlg = new FormCategorySelect((EMoneyDirection)Parameters[0], this.buttonEditCategory.EditValue as EntityCategory))
 			{
-				this.buttonEditCategory.EditValue = dlg.SelectedCategory;
+				if (dlg.ShowDialog() == DialogResult.OK)
+				{
+					this.buttonEditCategory.EditValue = dlg.SelectedCategory;
+				}
 			}
 		}
 
@@ -185,7 +187,8 @@ namespace HomeFinance.Controls.EntityEditor
 
 		private void buttonEditCategory_DoubleClick(object sender, EventArgs e)
 		{
-			SelectCategoryAction();
+			if (!this.buttonEditCategory.Properties.ReadOnly)
+				SelectCategoryAction();
 		}
 
 		#endregion
