@@ -16,8 +16,7 @@ namespace HomeFinance.DataProcessors
             // and committed directly.
             if (obj is ISmartEntity)
             {
-                ISmartEntity entityMovement = obj as ISmartEntity;
-                entityMovement.CommitAdd();
+                ((ISmartEntity)obj).CommitAdd();
             }
             else
             {
@@ -34,8 +33,7 @@ namespace HomeFinance.DataProcessors
         {
             if (obj is ISmartEntity)
             {
-                ISmartEntity entityMovement = obj as ISmartEntity;
-                entityMovement.MakeSnapshot();
+                ((ISmartEntity)obj).MakeSnapshot();
             }
         }
 
@@ -43,8 +41,7 @@ namespace HomeFinance.DataProcessors
         {
             if (obj is ISmartEntity)
             {
-                ISmartEntity entityMovement = obj as ISmartEntity;
-                entityMovement.CommitUpdate();
+                ((ISmartEntity)obj).CommitUpdate();
             }
             else
             {
@@ -57,8 +54,7 @@ namespace HomeFinance.DataProcessors
         {
             if (obj is ISmartEntity)
             {
-                ISmartEntity entityMovement = obj as ISmartEntity;
-                entityMovement.CommitDelete();
+                ((ISmartEntity)obj).CommitDelete();
             }
             else
             {
