@@ -81,8 +81,7 @@ namespace HomeFinance.Entities
 			get
 			{
 				// Throws InvalidOperationException when the object was built without an id.
-				Guid id = _id.Value;
-				return id;
+				return _id.Value;
 			}
 		}
 
@@ -129,8 +128,8 @@ namespace HomeFinance.Entities
 				// for AmountLeft and Status.
 				_amountPaid = 0;
 				// Query by example matches payments whose CreditID equals this ID.
-				var query = new EntityCreditPayment {CreditID = ID};
-				IObjectSet payments = Database.QueryByExample(query);
+				var template = new EntityCreditPayment {CreditID = ID};
+				IObjectSet payments = Database.QueryByExample(template);
 				foreach (EntityCreditPayment item in payments)
 				{
 					_amountPaid += item.Amount;
