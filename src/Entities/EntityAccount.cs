@@ -79,34 +79,34 @@ namespace HomeFinance.Entities
         public void CommitDelete()
         {
             //Удаляем связанные записи
-            var receivings =
+            var movements =
                 Database.Query<EntityMoneyMovement>(
                     money => money.Account.ID == ID );
 
-            foreach ( var receiving in receivings )
+            foreach ( var movement in movements )
             {
-                Database.Delete( receiving );
+                Database.Delete( movement );
             }
             
             // Credit movements may have no account, so the null check keeps the filter from
             // throwing on them.
-            var creditings =
+            var credits =
                 Database.Query<EntityCreditMovement>(
                     credit => credit.Account != null && credit.Account.ID == ID );
 
             // A payment goes with its account, and with its loan, as when the loan is deleted.
             var payments =
                 Database.Query<EntityCreditPayment>(
-                    payment => payment.Account.ID == ID || creditings.Any( credit => credit.ID == payment.CreditID ) );
+                    payment => payment.Account.ID == ID || credits.Any( credit => credit.ID == payment.CreditID ) );
 
             foreach ( var payment in payments )
             {
                 Database.Delete( payment );
             }
 
-            foreach ( var crediting in creditings )
+            foreach ( var credit in credits )
             {
-                Database.Delete( crediting );
+                Database.Delete( credit );
             }
             
             // A transfer is removed when this account is on either side of it.
