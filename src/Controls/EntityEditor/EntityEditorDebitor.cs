@@ -75,7 +75,7 @@ namespace HomeFinance.Controls.EntityEditor
             // Only null or empty fails; a name of just spaces passes.
             if (string.IsNullOrEmpty(textEditName.Text))
             {
-                textEditName.ErrorText = "Поле не может быть пустым";
+                textEditName.ErrorText = ValidationMessages.FIELD_EMPTY;
 
                 return false;
             }

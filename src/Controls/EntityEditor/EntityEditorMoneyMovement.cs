@@ -142,24 +142,24 @@ namespace HomeFinance.Controls.EntityEditor
 
 			if (this.buttonEditCategory.EditValue == null)
 			{
-				this.buttonEditCategory.ErrorText = "Не выбрана категория";
+				this.buttonEditCategory.ErrorText = ValidationMessages.CATEGORY_EMPTY;
 				result = false;
 			}
 			// Zero is rejected along with negatives; the direction, not the sign, says income or
 			// expense.
 			if (this.calcEditAmount.Value <= 0)
 			{
-				this.calcEditAmount.ErrorText = "Сумма должна быть больше 0";
+				this.calcEditAmount.ErrorText = ValidationMessages.AMOUNT_ZERO;
 				result = false;
 			}
 			if (this.comboBoxEditAccounts.SelectedItem == null)
 			{
-				this.comboBoxEditAccounts.ErrorText = "Не выбран счет";
+				this.comboBoxEditAccounts.ErrorText = ValidationMessages.ACCOUNT_EMPTY;
 				result = false;
 			}
 			if (this.comboBoxEditUsers.SelectedItem == null)
 			{
-				this.comboBoxEditUsers.ErrorText = "Не выбран пользователь";
+				this.comboBoxEditUsers.ErrorText = ValidationMessages.USER_EMPTY;
 				result = false;
 			}
 			return result;

@@ -44,7 +44,7 @@ namespace HomeFinance.Controls.EntityEditor
             // Only an empty name fails; a name of spaces passes.
             if (string.IsNullOrEmpty(textEditName.Text))
             {
-                textEditName.ErrorText = "Поле не может быть пустым";
+                textEditName.ErrorText = ValidationMessages.FIELD_EMPTY;
                 return false;
             }
             return true;
