@@ -54,13 +54,13 @@ namespace HomeFinance.Entities
             _id = null;
         }
 
-        public EntityMoneyMovement(HomeFinance.Core.EMoneyDirection type)
+        public EntityMoneyMovement(EMoneyDirection type)
         {
             _id = null;
             Direction = type;
         }
 
-        public EntityMoneyMovement(Guid id, HomeFinance.Core.EMoneyDirection type)
+        public EntityMoneyMovement(Guid id, EMoneyDirection type)
         {
             Direction = type;            
             _id = id;
@@ -69,7 +69,7 @@ namespace HomeFinance.Entities
         /// <summary>
         /// Тип операции (доход / расход)
         /// </summary>
-        public HomeFinance.Core.EMoneyDirection Direction { get; private set; }
+        public EMoneyDirection Direction { get; private set; }
 
         /// <summary>
         /// Дата
@@ -253,7 +253,7 @@ namespace HomeFinance.Entities
                         _snapshotAccount.Balance -= _snapshotAmount;
                         this.Account.Balance += this.Amount;                        
                     break;
-                case HomeFinance.Core.EMoneyDirection.Out:
+                case EMoneyDirection.Out:
                         // For an expense entry the old amount is given back to the old account
                         // before the new amount is taken out, so moving 30 from account A to
                         // account B gives A +30 and B -30.

@@ -29,7 +29,7 @@ namespace HomeFinance.Modules
 
             // Only the History button depends on focus. Transfer stays available with no row
             // focused because its dialog picks both accounts.
-            barButtonItemHistory.Enabled = !(FocusedObject == null);
+            barButtonItemHistory.Enabled = FocusedObject != null;
         }
 
         private void barButtonItemHistory_ItemClick(object sender, ItemClickEventArgs e)
@@ -55,8 +55,8 @@ namespace HomeFinance.Modules
                     // 1000 to 200 leaves 700 and 500.
                     formTransfer.SourceAccount.Balance -= formTransfer.Amount;
                     formTransfer.DestinationAccount.Balance += formTransfer.Amount;
-                    Core.Database.Store(formTransfer.SourceAccount);
-                    Core.Database.Store(formTransfer.DestinationAccount);
+                    Database.Store(formTransfer.SourceAccount);
+                    Database.Store(formTransfer.DestinationAccount);
                     EntityAccountTransfer entityAccountTransfer = new EntityAccountTransfer
                     {
                         Date = formTransfer.Date,
@@ -67,8 +67,8 @@ namespace HomeFinance.Modules
                     };
                     // The transfer record is stored after both accounts. The single Commit below then
                     // covers all three writes.
-                    Core.Database.Store(entityAccountTransfer);
-                    Core.Database.Commit();
+                    Database.Store(entityAccountTransfer);
+                    Database.Commit();
                     // Reload the grid so it shows the new balances.
                     RefreshAction();
                 }

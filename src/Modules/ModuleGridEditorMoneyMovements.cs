@@ -6,11 +6,12 @@ using DevExpress.XtraGrid.Columns;
 using DevExpress.XtraGrid.Views.Grid;
 
 using HomeFinance.Core;
+using HomeFinance.DataProcessors;
 using HomeFinance.Entities;
 
 namespace HomeFinance.Modules
 {
-	internal class ModuleGridEditorMoneyMovements : HomeFinance.Modules.ModuleGridEditorMoneyMovementsBase
+	internal class ModuleGridEditorMoneyMovements : ModuleGridEditorMoneyMovementsBase
 	{
 		/// <summary>
 		/// Set while a quick-period button writes the date editors, so the EditValueChanged
@@ -50,7 +51,7 @@ namespace HomeFinance.Modules
 		private void BindDataEx(DateTime? dateBegin, DateTime? dateEnd)
 		{
 			_firstComming = false;
-			DataSource = HomeFinance.DataProcessors.DB4O_Processor.GetMoneyMovements(null, ((EntityMoneyMovement)_templateEntity).Direction, dateBegin, dateEnd);
+			DataSource = DB4O_Processor.GetMoneyMovements(null, ((EntityMoneyMovement)_templateEntity).Direction, dateBegin, dateEnd);
 		}
 
 		/// <summary>
